@@ -213,11 +213,11 @@ namespace SudokuFrontEnd
             m_SudokuMaker.Visible[row, col] = !m_SudokuMaker.Visible[row, col];
             if (m_SudokuMaker.Visible[row, col])
             {
-                EmptySpaces = EmptySpaces + 1;
+                EmptySpaces = EmptySpaces - 1;
             }
             else
             {
-                EmptySpaces = EmptySpaces - 1;
+                EmptySpaces = EmptySpaces + 1;
             }
 
             // Any old text block for this cell is removed from both the grid and the dictionary
