@@ -22,7 +22,7 @@ namespace SudokuFrontEnd
 
         private void Application_Startup(object sender, StartupEventArgs e)
         {
-            this.RootVisual = new SudokuPage();
+            this.RootVisual = e.InitParams.ContainsKey("print") ? (UIElement)new PrintPage() : new SudokuPage();
         }
 
         private void Application_Exit(object sender, EventArgs e)
