@@ -24,9 +24,12 @@ namespace SudokuBackEnd
         /// <param name="maker">Sudoku</param>
         public static void ShowSudokuGrid(Grid sudokuGrid, int cellSize, SudokuMaker maker)
         {
-            // A redraw starts from an empty grid and a fresh lookup. Otherwise
+            // A redraw starts from an empty grid, with no rows or columns, and a fresh lookup.
+            // Otherwise the last board's definitions would stay beside the new ones, and
             // TextblockDictionary.Add would throw on the keys left from the last board.
             sudokuGrid.Children.Clear();
+            sudokuGrid.RowDefinitions.Clear();
+            sudokuGrid.ColumnDefinitions.Clear();
             TextblockDictionary = new Dictionary<int, TextBlock>();
             // create dimensions
             SetGridSize(sudokuGrid, cellSize, maker);
