@@ -199,14 +199,14 @@ namespace SudokuBackEnd
             Visible = new bool[Size, Size];
             // choose randomly some tiles so that the chosen number of tiles are not visible in the beginning
             bool init = true;
-            int emptiestyms = emptySpaces;
+            int cellsToToggle = emptySpaces;
             // When more than half the cells are hidden, it starts with all hidden and reveals the
             // rest instead, so it never draws more than Tiles / 2 indices. Example: 81 tiles and
             // 60 hidden means 21 reveals.
             if(emptySpaces > Tiles / 2)
             {
                 init = false;
-                emptiestyms = Tiles - emptySpaces;
+                cellsToToggle = Tiles - emptySpaces;
             }
             for (int a = 0; a < Size; ++a)
             {
@@ -216,9 +216,9 @@ namespace SudokuBackEnd
                 }
             }
             // The stream returns each index at most once, so every toggle hits a different cell
-            // and exactly emptiestyms cells flip.
+            // and exactly cellsToToggle cells flip.
             RandomStream rs = new RandomStream(0, Tiles - 1); // numbers 0,...,Size*Size - 1 are indices os tiles
-            for (int c = 1; c <= emptiestyms; ++c)
+            for (int c = 1; c <= cellsToToggle; ++c)
             {
                 int unifiedIndex = rs.Next();
                 // Splits a row-major index. Example with Size 9: index 40 is row 4, col 4.
@@ -232,22 +232,22 @@ namespace SudokuBackEnd
         {
             this.m_StartTemplate = new int[this.Size, this.Size];
             int colIndex = 0;
-            int rivi = 0;
-            int dumm = 0;
-            // Row rivi gets the base pattern rotated right by dumm. rivi advances by
+            int rowIndex = 0;
+            int shift = 0;
+            // Row rowIndex gets the base pattern rotated right by shift. rowIndex advances by
             // NumberOfGroups and wraps by Size - 1, so with 2 groups the rows filled are 0, 2, 1,
             // 3 with shifts 0, 1, 2, 3.
             for (int shiftCount = 0; shiftCount < this.Size; ++shiftCount) // shiftCount is needed since all rows are shifted right
             {
                 for (int vLoop = 0; vLoop < this.Size; ++vLoop) // loop cols
                 {
-                    colIndex = this.AddColIndex(vLoop, dumm);
-                    this.m_StartTemplate[rivi, colIndex] = vLoop + 1;
+                    colIndex = this.AddColIndex(vLoop, shift);
+                    this.m_StartTemplate[rowIndex, colIndex] = vLoop + 1;
                 }
-                dumm = AddColIndex(dumm, 1);
+                shift = AddColIndex(shift, 1);
                 // The wrap subtracts Size - 1, not Size, so the rows step down into the next row
                 // of every band. With Size 9 the order is 0, 3, 6, 1, 4, 7, 2, 5, 8.
-                rivi = this.AddRowIndex(rivi, this.NumberOfGroups);
+                rowIndex = this.AddRowIndex(rowIndex, this.NumberOfGroups);
             }
         }
 
@@ -268,8 +268,8 @@ namespace SudokuBackEnd
                 RandomStream rsCol = new RandomStream(groupNbr * NumberOfGroups, groupNbr * NumberOfGroups + NumberOfGroups - 1);
                 for (int vLoop = 0; vLoop < NumberOfGroups; ++vLoop)
                 {
-                    int sarake = groupNbr * NumberOfGroups + vLoop;
-                    this.m_ColumnTransform[sarake] = rsCol.Next();
+                    int colIndex = groupNbr * NumberOfGroups + vLoop;
+                    this.m_ColumnTransform[colIndex] = rsCol.Next();
                 }
             }
         }
@@ -284,8 +284,8 @@ namespace SudokuBackEnd
                 RandomStream rsRow = new RandomStream(groupNbr * this.NumberOfGroups, groupNbr * this.NumberOfGroups + this.NumberOfGroups - 1);
                 for (int vLoop = 0; vLoop < this.NumberOfGroups; ++vLoop)
                 {
-                    int rivi = groupNbr * this.NumberOfGroups + vLoop;
-                    this.m_RowTransform[rivi] = rsRow.Next();
+                    int rowIndex = groupNbr * this.NumberOfGroups + vLoop;
+                    this.m_RowTransform[rowIndex] = rsRow.Next();
                 }
             }
         }
@@ -308,14 +308,14 @@ namespace SudokuBackEnd
         /// <returns></returns> 
         private int AddRowIndex(int x, int y)
         {
-            int colIndex = x + y;
-            if (colIndex > Size - 1)
+            int rowIndex = x + y;
+            if (rowIndex > Size - 1)
             {
                 // Only correct while x + y stays below 2 * Size - 1, which holds here because y is
                 // NumberOfGroups.
-                colIndex -= (Size - 1);
+                rowIndex -= (Size - 1);
             }
-            return colIndex;
+            return rowIndex;
         }
 
         private int AddColIndex(int x, int y)
