@@ -33,13 +33,13 @@ namespace SudokuBackEnd
                 throw new ArgumentOutOfRangeException();
             }
             int index = m_Random.Next(m_ListOfNumbers.Count());
-            // the nummero is the onum that will be returned
-            // remove the nummero from m_ListOfNumbers 
-            // so that each nummero cannot be returned twice
-            int nummeroIndex = this.m_ListOfNumbers[index];
+            // the number is the one that will be returned
+            // remove the number from m_ListOfNumbers 
+            // so that each number cannot be returned twice
+            int number = this.m_ListOfNumbers[index];
             // Removing the drawn value keeps every later draw unique.
             this.m_ListOfNumbers.RemoveAt(index);
-            return nummeroIndex;
+            return number;
         }
         /// <summary>
         /// Gets four random bytes and forms the seed as their product.
