@@ -51,25 +51,25 @@ namespace SudokuBackEnd
         /// Sets Size of the WPF grid
         /// </summary>
         /// <param name="sudokuGrid"></param>
-        /// <param name="CellSize"></param>
+        /// <param name="cellSize"></param>
         /// <param name="sm">Sudoku</param>
-        private static void SetGridSize(Grid sudokuGrid, int CellSize, SudokuMaker sm)
+        private static void SetGridSize(Grid sudokuGrid, int cellSize, SudokuMaker sm)
         {
-            sudokuGrid.Height = sm.Size * CellSize;
-            sudokuGrid.Width = sm.Size * CellSize;
+            sudokuGrid.Height = sm.Size * cellSize;
+            sudokuGrid.Width = sm.Size * cellSize;
         }
         /// <summary>
         /// Creates Row definitions to the WPF grid
         /// </summary>
         /// <param name="sudokuGrid"></param>
-        /// <param name="CellSize"></param>
+        /// <param name="cellSize"></param>
         /// <param name="sm">Sudoku</param>
-        private static void CreateRowDefinitions(Grid sudokuGrid, int CellSize, SudokuMaker sm)
+        private static void CreateRowDefinitions(Grid sudokuGrid, int cellSize, SudokuMaker sm)
         {
             for (int i = 0; i < sm.Size; ++i)
             {
                 RowDefinition row = new RowDefinition();
-                row.Height = new GridLength(CellSize);
+                row.Height = new GridLength(cellSize);
                 sudokuGrid.RowDefinitions.Add(row);
             }
         }
@@ -77,14 +77,14 @@ namespace SudokuBackEnd
         /// Creates Column definitions to the WPF grid
         /// </summary>
         /// <param name="sudokuGrid"></param>
-        /// <param name="CellSize"></param>
+        /// <param name="cellSize"></param>
         /// <param name="sm">Sudoku</param>
-        private static void CreateColumnDefinitions(Grid sudokuGrid, int CellSize, SudokuMaker sm)
+        private static void CreateColumnDefinitions(Grid sudokuGrid, int cellSize, SudokuMaker sm)
         {
             for (int i = 0; i < sm.Size; ++i)
             {
                 ColumnDefinition column = new ColumnDefinition();
-                column.Width = new GridLength(CellSize); ;
+                column.Width = new GridLength(cellSize);
                 sudokuGrid.ColumnDefinitions.Add(column);
             }
         }
