@@ -44,12 +44,12 @@ namespace SudokuFrontEnd
 
         private void GenerateSudoku()
         {
-            // Both values are read from the text boxes now; text that does not parse counts as 0.
+            // Both values are read from the text boxes; text that does not parse counts as 0.
             m_SudokuMaker = new SudokuMaker(BigSquares, EmptySpaces);
             m_SudokuMaker.Generate();
-            // The cell size of 35 must match the 35 in SudokuRectangle_MouseLeftButtonDown, which
+            // The cell size must match the one in SudokuRectangle_MouseLeftButtonDown, which
             // turns a click position back into a row and column.
-            Common.ShowSudokuGrid(SudokuGrid, 35, m_SudokuMaker);
+            Common.ShowSudokuGrid(SudokuGrid, Common.CellSize, m_SudokuMaker);
             // PluginWidth and PluginHeight read SudokuGrid's size, so resizing follows the redraw.
             ResizePlugin2();
         }
@@ -162,7 +162,6 @@ namespace SudokuFrontEnd
         private void ResizePlugin()
         {
             HtmlElement pluginElement = HtmlPage.Plugin;
-            HtmlElement container = pluginElement.Parent;
             pluginElement.SetStyleAttribute("width", PluginWidth.ToString());
             pluginElement.SetStyleAttribute("height", PluginHeight.ToString());
         }
@@ -200,15 +199,15 @@ namespace SudokuFrontEnd
 
         #endregion Resize Plugin
 
-        #region Ininteractive Mode
+        #region Interactive Mode
 
         private void SudokuRectangle_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             // The cell is found from the click position. A click at (80, 40) gives row 1, column
             // 2.
             Point position = e.GetPosition(SudokuGrid);
-            int row = (int)(position.Y / 35.0);
-            int col = (int)(position.X / 35.0);
+            int row = (int)(position.Y / Common.CellSize);
+            int col = (int)(position.X / Common.CellSize);
 
             m_SudokuMaker.Visible[row, col] = !m_SudokuMaker.Visible[row, col];
             if (m_SudokuMaker.Visible[row, col])
@@ -228,10 +227,10 @@ namespace SudokuFrontEnd
                 Common.TextblockDictionary.Remove(Common.UnifiedIndex(m_SudokuMaker.Size, row, col));
             }
 
-            Common.CreateCellTextAtPosition(SudokuGrid, m_SudokuMaker, row, col, 35);
+            Common.CreateCellTextAtPosition(SudokuGrid, m_SudokuMaker, row, col, Common.CellSize);
         }
 
-        #endregion Ininteractive Mode
+        #endregion Interactive Mode
 
         #region Printable Page
 
